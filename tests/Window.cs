@@ -1,10 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
-using ValdeLio;
 using ValdeLio.Devices;
 using Xunit;
 
-// The window and the serial line are shared by the process's tests: one at a time.
+// Mono's Windows Forms is not made for windows built on several threads at once: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ValdeLio.Tests
