@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ValdeLio.Devices;
@@ -43,8 +44,18 @@ namespace ValdeLio.Tests
             Assert.Equal("_:001Duvar     _:002Kapi      _", Parse("_:001Duvar     _:002Kapi      _"));
             Assert.Equal("_:001Duvar     _:002Kapi      _", Parse("001\tDuvar\n002\tKapi\n"));
 
-            Assert.Equal("_+P1        _ x000000200250_ y000000100500_ z000000003000_+P2        _ x000000006000_ y000000005000_ z000000000000",
-                Parse("P1 100.5 200.25 3\nP2,5_6\nX 1\n"));
+            // A header line is skipped, and the decimal dot holds under a culture that writes a comma.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                Assert.Equal("_+P1        _ x000000200250_ y000000100500_ z000000003000_+P2        _ x000000006000_ y000000005000_ z000000000000",
+                    Parse("Nokta Y X Z\nP1 100.5 200.25 3\nP2,5_6\nX 1\n"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

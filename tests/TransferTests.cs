@@ -67,20 +67,20 @@ namespace ValdeLio.Tests
         public void SssSendJoinsFourFieldsByModel()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllText(path, "P1 100 200 300 kod\nP2\t1,2\t3\n");
+            File.WriteAllText(path, "P1 100 200 300 kod\nP2\t1,2\t3\nP3 4 5\n\n");
             using (var cable = new Cable("YOK"))
             {
                 cable.Instrument("receive");
                 cable.Form.Device<ES_GM_SSS>().WriteToDevice(path);
                 cable.Finish();
-                Assert.Equal("P1,100,200,300\nP2,1,2,3\n\u0004", File.ReadAllText(cable.File));
+                Assert.Equal("P1,100,200,300\nP2,1,2,3\nP3,4,5,0\n\u0004", File.ReadAllText(cable.File));
             }
             using (var cable = new Cable("YOK"))
             {
                 cable.Instrument("receive");
                 cable.Form.Device<GTS_700_600>().WriteToDevice(path);
                 cable.Finish();
-                Assert.Equal("P1\t100\t200\t300\nP2\t1\t2\t3\n\u0004", File.ReadAllText(cable.File));
+                Assert.Equal("P1\t100\t200\t300\nP2\t1\t2\t3\nP3\t4\t5\t0\n\u0004", File.ReadAllText(cable.File));
             }
         }
 
@@ -90,9 +90,9 @@ namespace ValdeLio.Tests
             using (var cable = new Cable("YOK"))
             {
                 var device = cable.Form.Device<ES_GM_SSS>();
-                File.WriteAllText(cable.File, "P1,1,2,3\nP2,4,5,6\n\u0004\n");
+                File.WriteAllText(cable.File, "P1,1,2,3\nP2,4,5,6\u0004\n");
                 cable.Instrument("send");
-                Assert.Equal("P1,1,2,3\nP2,4,5,6\n", device.ProcessReadFromDeviceData(device.ReadAllData()));
+                Assert.Equal("P1,1,2,3\nP2,4,5,6", device.ProcessReadFromDeviceData(device.ReadAllData()));
             }
         }
     }

@@ -19,8 +19,8 @@ public class ES_GM_SSS : DeviceItemBase
 	}
 
 	/// <summary>
-	/// Reads the port until a chunk containing the end-of-transmission character arrives. The chunk
-	/// holding it is not appended, and the result is whatever came before it.
+	/// Reads the port until a chunk containing the end-of-transmission character arrives. That chunk
+	/// is appended up to the character, so the result is whatever came before it.
 	/// </summary>
 	public override string ReadAllData()
 	{
@@ -31,9 +31,10 @@ public class ES_GM_SSS : DeviceItemBase
 			// end-of-transmission character.
 			Context.Form.CancellationTokenSource?.Token.ThrowIfCancellationRequested();
 			string data = Context.Form.Port.ReadExisting();
-			if (data.Contains("\u0004"))
+			int end = data.IndexOf('\u0004');
+			if (end >= 0)
 			{
-				break;
+				data = data.Substring(0, end);
 			}
 			// Appending happens on the UI thread, so the builder and the log are only touched from
 			// that one thread.
@@ -42,6 +43,10 @@ public class ES_GM_SSS : DeviceItemBase
 				sb.Append(data);
 				Context.Form.Log(data);
 			});
+			if (end >= 0)
+			{
+				break;
+			}
 		}
 		return sb.ToString();
 	}
@@ -56,9 +61,15 @@ public class ES_GM_SSS : DeviceItemBase
 		string[] array = allLines;
 		foreach (string lineInfo in array)
 		{
-			// Every line must yield at least four fields, or the parts[3] access throws.
+			// Lines with fewer than three fields are skipped, and a line without Z is sent with 0, as
+			// the GTS writer does.
 			string[] parts = lineInfo.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-			string data = (hasDoubleQuotes ? (parts[0] + "," + parts[1] + "," + parts[2] + "," + parts[3]) : (parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + parts[3]));
+			if (parts.Length < 3)
+			{
+				continue;
+			}
+			string z = parts.Length > 3 ? parts[3] : "0";
+			string data = (hasDoubleQuotes ? (parts[0] + "," + parts[1] + "," + parts[2] + "," + z) : (parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + z));
 			Context.Form.Port.CustomWriteLine(data);
 		}
 		// Sent after the last point so the instrument knows the transfer is complete.

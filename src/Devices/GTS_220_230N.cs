@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -212,10 +213,11 @@ public class GTS_220_230N : DeviceItemBase
 			// Underscore also counts as a separator here, unlike in the SSS writer.
 			char[] separator = new char[4] { ' ', '\t', ',', '_' };
 			string[] parts = lineInfo.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-			// Lines with fewer than three fields are skipped silently.
-			if (parts.Length > 2)
+			// Lines with fewer than three fields, or whose Y and X are not numbers (a header), are
+			// skipped silently. Numbers are read and written with a dot, whatever the machine's culture.
+			if (parts.Length > 2 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out _) && double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
 			{
-				sb.Append("_+" + parts[0].FixedLength(10) + "_ x" + Convert.ToDouble(parts[2]).ToString("F3").FixedLengthString(12) + "_ y" + Convert.ToDouble(parts[1]).ToString("F3").FixedLengthString(12) + "_ z" + (parts.Length > 3 ? Convert.ToDouble(parts[3]).ToString("F3").FixedLengthString(12) : "0".FixedLengthString(12)));
+				sb.Append("_+" + parts[0].FixedLength(10) + "_ x" + Convert.ToDouble(parts[2], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) + "_ y" + Convert.ToDouble(parts[1], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) + "_ z" + (parts.Length > 3 ? Convert.ToDouble(parts[3], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) : "0".FixedLengthString(12)));
 			}
 		}
 		result = sb.ToString();
@@ -234,15 +236,15 @@ public class GTS_220_230N : DeviceItemBase
 			{
 				break;
 			}
+			if (!string.IsNullOrEmpty(data) && data.Contains("\u0006"))
+			{
+				break;
+			}
 			// After the sixth failed attempt the token is cancelled, so the check at the top of
 			// the next pass throws and ends the retries.
 			if (sendCounter == 5)
 			{
 				Context.Form.CancellationTokenSource?.Cancel();
-			}
-			if (!string.IsNullOrEmpty(data) && data.Contains("\u0006"))
-			{
-				break;
 			}
 			sendCounter++;
 		}
