@@ -215,9 +215,9 @@ public class GTS_220_230N : DeviceItemBase
 			string[] parts = lineInfo.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 			// Lines with fewer than three fields, or whose Y and X are not numbers (a header), are
 			// skipped silently. Numbers are read and written with a dot, whatever the machine's culture.
-			if (parts.Length > 2 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out _) && double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+			if (parts.Length > 2 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double y) && double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double x))
 			{
-				sb.Append("_+" + parts[0].FixedLength(10) + "_ x" + Convert.ToDouble(parts[2], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) + "_ y" + Convert.ToDouble(parts[1], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) + "_ z" + (parts.Length > 3 ? Convert.ToDouble(parts[3], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) : "0".FixedLengthString(12)));
+				sb.Append("_+" + parts[0].FixedLength(10) + "_ x" + x.ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) + "_ y" + y.ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) + "_ z" + (parts.Length > 3 ? Convert.ToDouble(parts[3], CultureInfo.InvariantCulture).ToString("F3", CultureInfo.InvariantCulture).FixedLengthString(12) : "0".FixedLengthString(12)));
 			}
 		}
 		result = sb.ToString();
