@@ -57,9 +57,8 @@ public class ES_GM_SSS : DeviceItemBase
 		// Compares the runtime Model, so a subclass that overrides Model (e.g. GTS_700_600) gets
 		// tab-separated output instead of commas.
 		bool hasDoubleQuotes = Model == "ES / GM *.SSS";
-		char[] separator = new char[3] { ' ', '\t', ',' };
-		string[] array = allLines;
-		foreach (string lineInfo in array)
+		char[] separator = new[] { ' ', '\t', ',' };
+		foreach (string lineInfo in allLines)
 		{
 			// Lines with fewer than three fields are skipped, and a line without Z is sent with 0, as
 			// the GTS writer does.
@@ -69,7 +68,7 @@ public class ES_GM_SSS : DeviceItemBase
 				continue;
 			}
 			string z = parts.Length > 3 ? parts[3] : "0";
-			string data = (hasDoubleQuotes ? (parts[0] + "," + parts[1] + "," + parts[2] + "," + z) : (parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + z));
+			string data = hasDoubleQuotes ? (parts[0] + "," + parts[1] + "," + parts[2] + "," + z) : (parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + z);
 			Context.Form.Port.CustomWriteLine(data);
 		}
 		// Sent after the last point so the instrument knows the transfer is complete.

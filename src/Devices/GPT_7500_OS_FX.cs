@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.IO.Ports;
 using ValdeLio.Properties;
 
 namespace ValdeLio.Devices;

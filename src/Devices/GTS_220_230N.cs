@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using ValdeLio.Properties;
 
@@ -65,7 +64,7 @@ public class GTS_220_230N : DeviceItemBase
 		if (!dataWithoutBlockStructure.StartsWith("_:"))
 		{
 			SendData("F00F000".ToDataBlockStructure());
-			SendData("TOPCON    +00001.000000100000-000017S".ToDataBlockStructureWithBccValue(null));
+			SendData("TOPCON    +00001.000000100000-000017S".ToDataBlockStructureWithBccValue());
 		}
 		for (int i = 0; i < lines.Length; i++)
 		{
@@ -211,7 +210,7 @@ public class GTS_220_230N : DeviceItemBase
 		{
 			Context.Form.CancellationTokenSource?.Token.ThrowIfCancellationRequested();
 			// Underscore also counts as a separator here, unlike in the SSS writer.
-			char[] separator = new char[4] { ' ', '\t', ',', '_' };
+			char[] separator = new[] { ' ', '\t', ',', '_' };
 			string[] parts = lineInfo.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 			// Lines with fewer than three fields, or whose Y and X are not numbers (a header), are
 			// skipped silently. Numbers are read and written with a dot, whatever the machine's culture.
@@ -232,7 +231,7 @@ public class GTS_220_230N : DeviceItemBase
 			Context.Form.CancellationTokenSource?.Token.ThrowIfCancellationRequested();
 			Context.Form.Port.CustomWriteLine(value);
 			string data = Context.Form.Port.ReadExisting();
-			if (!(Context.Form.CurrentProtocol == "ACK / NAK"))
+			if (Context.Form.CurrentProtocol != "ACK / NAK")
 			{
 				break;
 			}
