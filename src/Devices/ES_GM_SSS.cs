@@ -56,7 +56,7 @@ public class ES_GM_SSS : DeviceItemBase
 		string[] allLines = File.ReadAllLines(path);
 		// Compares the runtime Model, so a subclass that overrides Model (e.g. GTS_700_600) gets
 		// tab-separated output instead of commas.
-		bool hasDoubleQuotes = Model == "ES / GM *.SSS";
+		bool isCommaSeparated = Model == "ES / GM *.SSS";
 		char[] separator = new[] { ' ', '\t', ',' };
 		foreach (string lineInfo in allLines)
 		{
@@ -68,7 +68,7 @@ public class ES_GM_SSS : DeviceItemBase
 				continue;
 			}
 			string z = parts.Length > 3 ? parts[3] : "0";
-			string data = hasDoubleQuotes ? (parts[0] + "," + parts[1] + "," + parts[2] + "," + z) : (parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + z);
+			string data = isCommaSeparated ? (parts[0] + "," + parts[1] + "," + parts[2] + "," + z) : (parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + z);
 			Context.Form.Port.CustomWriteLine(data);
 		}
 		// Sent after the last point so the instrument knows the transfer is complete.

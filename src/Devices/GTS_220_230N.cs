@@ -44,10 +44,10 @@ public class GTS_220_230N : DeviceItemBase
 		{
 			regex = new Regex(RegExPatterns.Instance.Pattern_Aciklama);
 			matches = regex.Matches(data);
-			foreach (Match item2 in matches)
+			foreach (Match match in matches)
 			{
 				Context.Form.CancellationTokenSource?.Token.ThrowIfCancellationRequested();
-				string result = item2.Groups[1].Value + "\t" + item2.Groups[2].Value;
+				string result = match.Groups[1].Value + "\t" + match.Groups[2].Value;
 				processedData.AppendLine(result.Trim());
 			}
 		}
@@ -177,22 +177,22 @@ public class GTS_220_230N : DeviceItemBase
 		}
 		// Fallback: scans raw lines one at a time with the ham-description pattern. "_" is
 		// prepended only if any line matched.
-		bool errorDescriptionCodeExists = false;
+		bool descriptionCodeExists = false;
 		string[] lines = File.ReadAllLines(path);
 		Regex regexHamDescriptionCode = new Regex(RegExPatterns.Instance.Pattern_HamAciklama);
 		foreach (string line in lines)
 		{
-			Match decriptionCodeMatch = regexHamDescriptionCode.Match(line);
-			if (decriptionCodeMatch.Success)
+			Match descriptionCodeMatch = regexHamDescriptionCode.Match(line);
+			if (descriptionCodeMatch.Success)
 			{
-				sb.Append(":" + decriptionCodeMatch.Groups[1].Value + decriptionCodeMatch.Groups[2].Value.FixedLength(10) + "_");
-				if (!errorDescriptionCodeExists)
+				sb.Append(":" + descriptionCodeMatch.Groups[1].Value + descriptionCodeMatch.Groups[2].Value.FixedLength(10) + "_");
+				if (!descriptionCodeExists)
 				{
-					errorDescriptionCodeExists = true;
+					descriptionCodeExists = true;
 				}
 			}
 		}
-		if (errorDescriptionCodeExists)
+		if (descriptionCodeExists)
 		{
 			sb.Insert(0, "_");
 			result = sb.ToString();
